@@ -12,6 +12,6 @@ class AppLauncher
     static void Main()
     {        
         // Runs on the STA thread Windows Forms needs for dialogs and clipboard.
-        ViewBootstrapper.Run();
+        SingleInstance.ViewBootstrapper.StartApplication();
     }
 }

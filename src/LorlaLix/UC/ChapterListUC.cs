@@ -12,6 +12,11 @@ namespace LorlaLix.UC
 {
     public class ChapterListUC : BasicUC
     {
+        public static class Const
+        {
+            public const string 刷新 = Utils.EventRefreshMainBodyChapter;
+        }
+
         public ChapterListUC()
         {
             InitializeComponent();
@@ -694,16 +699,16 @@ namespace LorlaLix.UC
                 case 0:
                     _ss = "正序排列";
                     this.index = index;
-                    orderBtn.NormlBack = LorlaLix.Properties.Resources.za_2;
-                    orderBtn.MouseBack = LorlaLix.Properties.Resources.za_1;
-                    orderBtn.DownBack = LorlaLix.Properties.Resources.za_1;
+                    orderBtn.NormlBack = LorlaLix.Properties.Resources.ZaBannerTwo;
+                    orderBtn.MouseBack = LorlaLix.Properties.Resources.ZaBannerOne;
+                    orderBtn.DownBack = LorlaLix.Properties.Resources.ZaBannerOne;
                     break;
                 case 1:
                     _ss = "逆序排列";
                     this.index = index;
-                    orderBtn.NormlBack = LorlaLix.Properties.Resources.az_2;
-                    orderBtn.MouseBack = LorlaLix.Properties.Resources.az_1;
-                    orderBtn.DownBack = LorlaLix.Properties.Resources.az_1;
+                    orderBtn.NormlBack = LorlaLix.Properties.Resources.AzBannerTwo;
+                    orderBtn.MouseBack = LorlaLix.Properties.Resources.AzBannerOne;
+                    orderBtn.DownBack = LorlaLix.Properties.Resources.AzBannerOne;
                     break;
             }
             this.orderBtn.Text = _ss;
