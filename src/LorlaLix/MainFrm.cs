@@ -89,9 +89,9 @@ namespace LorlaLix
             // A null or empty key is ignored. Any key not matched below also falls through without
             // doing anything.
             if (string.IsNullOrEmpty(key)) return;
-            if (key == "statusbar")
+            if (key == "statusbar" || key == "update_status" || key == "book" || key == "setStatusBarInfo")
             {
-                this.statusBarUC1.refresh(key, data);
+                this.statusBarUC1.refresh(CommKeys.StatusBar, data);
                 return;
             }
             // These book-list keys are forwarded only to searchUC1, even though they are
@@ -104,14 +104,68 @@ namespace LorlaLix
             }
             if (key == "BookListUC.Const.主界面刷新")
             {//书架主界面列表
-                this.bookListUC1.refresh(key, data);
+                this.bookListUC1.refresh("LoadBookList", data);
                 // The reader pane is reset whenever the shelf list is rebuilt.
                 this.readerUC1.init();
                 return;
             }
             if (key == "typebooksUC.InitType")
             {
-                this.typeBooksUC1.refresh(key, data);
+                this.typeBooksUC1.refresh("setType", data);
+                return;
+            }
+            if (key == "clear_percent")
+            {
+                this.bookListUC1.refresh("stopDownBook", null);
+                return;
+            }
+            if (key == "download_ok")
+            {
+                this.bookListUC1.refresh("setBookDownState", data);
+                this.bookListUC1.refresh("startDownBook", null);
+                return;
+            }
+            if (key == "update_pic_path")
+            {
+                // [md, "", count]: a new book joined the shelf; [md]: the book's download ended.
+                if (data.Length > 2)
+                {
+                    this.bookListUC1.refresh("LoadBookList", null);
+                    if (!this.bookListUC1.Visible) this.hideAll(false);
+                }
+                else
+                {
+                    this.bookListUC1.refresh("setBookNotDownState", data);
+                }
+                return;
+            }
+            if (key == "添加书籍")
+            {
+                this._switchingFunction((ViewMode)data[0]);
+                return;
+            }
+            if (key == "readChange")
+            {
+                // Reading progress moved by the reader: saved off the UI thread, shown in the list.
+                Book book = LocalManage.getByMd(data[0].ToString());
+                if (book == null) return;
+                BookDownloads.BookDownloader.threadPool.QueueWorkItem(new Amib.Threading.Action(() => { book.SaveChapterList(); LocalManage.SaveBooks(); }));
+                this.chapterListUC1.refresh(UC.ChapterListUC.Const.刷新, book.MD);
+                return;
+            }
+            if (key == "setSkinNavPanel")
+            {
+                if ((string)data[1] == "delBookButton")
+                {
+                    this.bookListUC1.refresh("LoadBookList", null);
+                    this.typeBooksUC1.refresh("cleanTypeData", null);
+                    if (LocalManage.Books.Count <= 0) this.hideAll(true);
+                }
+                else
+                {
+                    this.typeBooksUC1.refresh("setBookItem", data[0]);
+                }
+                this.chapterListUC1.refresh(UC.ChapterListUC.Const.刷新, data[0]);
                 return;
             }
             if (key == "主界面刷新_类别")
@@ -225,7 +279,7 @@ namespace LorlaLix
                 this.searchUC1.refresh(UC.BookListUC.Const.列表过滤, data);
                 return;
             }
-            else if (key == "key_setting")
+            else if (key == "key_setting" || key == "tip" || key == "setBookContentBy")
             {
                 // Keys that reach these branches with missing data fall out of the method without
                 // effect.
@@ -248,17 +302,23 @@ namespace LorlaLix
                     return;
                 }
             }
-            else if (key == UC.ChapterListUC.Const.刷新)
+            else if (key == UC.ChapterListUC.Const.刷新 || key == Utils.EventRefreshMainBody)
             {
                 this.chapterListUC1.refresh(key, data);
                 return;
             }
             else if (key == UC.ReaderUC.Const.刷新)
             {//readeruc里面调用 刷新本UC
+                if (data != null && data.Length > 2 && data[2] is string)
+                {
+                    // "加载后续10章内容": the book's chapters are fetched on the pool.
+                    BookDownloads.BookDownloader.threadPool.QueueWorkItem(new Amib.Threading.Action(() => BookDownloads.BookDownloader.EnqueueBook(data[0].ToString())));
+                    return;
+                }
                 this.readerUC1.refresh(key, data);
                 return;
             }
-            else if (key == "f11control")
+            else if (key == "f11control" || key == "changeFormBorder")
             {
                 if (data != null && data.Length > 0)
                 {
@@ -787,6 +847,7 @@ namespace LorlaLix
             // background work can reach the UI.
             BookDownloads.BookDownloader.MainForm = this;
             this._switchingFunction(ViewMode.MainTab);
+            Refresh("BookListUC.Const.主界面刷新", null);
             Refresh("statusbar", null);
             // At first load the empty-shelf view is chosen from the book count, the same way the
             // "全部" category handler does it.

@@ -20,6 +20,14 @@ namespace LorlaLix.UC
         }
 
         /// <summary>
+        /// 子控件共用的初始化
+        /// </summary>
+        protected void Constructor()
+        {
+            this.DoubleBuffered = true;
+        }
+
+        /// <summary>
         /// 刷新数据
         /// </summary>
         /// <param name="key">刷新项编号</param>

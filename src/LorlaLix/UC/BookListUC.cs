@@ -15,6 +15,16 @@ namespace LorlaLix.UC
         private CCWin.SkinControl.SkinAnimatorImg skinAnimatorImg1;
         private LorlaLix.BooksTree c1piBookItemTreeList;
 
+        public static class Const
+        {
+            public const string 占位框刷新 = "BookListUC.Const.占位框刷新";
+            public const string 列表刷新 = "search_add_list";
+            public const string 添加至指定类 = "BookListUC.Const.添加至指定类";
+            public const string 列表过滤 = "selectBook";
+            public const string 删除自定类书籍 = "BookListUC.Const.删除自定类书籍";
+            public const string 过滤 = "BookListUC.Const.过滤";
+        }
+
         public BookListUC(BasicFrm frm)
         {
             main = frm;

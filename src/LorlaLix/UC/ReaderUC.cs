@@ -22,6 +22,22 @@ namespace LorlaLix.UC
         object[] objs;//用来初始过关界面信息
         string[] ColorArray;//用来保存调色板
 
+        public static class Const
+        {
+            public const string 刷新 = Utils.EventFrmMainSwitch;
+        }
+
+        public ReaderUC()
+        {
+            InitializeComponent();
+            ColorArray = new string[] { "FFFFFF", "F5EDDC", "E3EDCD", "DCE2F1", "F3E1E6", "2B2B2B" };
+        }
+
+        public ReaderUC(BasicFrm frm) : this()
+        {
+            main = frm;
+        }
+
         #endregion
 
         #region 外调方法

@@ -15,6 +15,11 @@ namespace LorlaLix.UC
         private SkinPictureBox picIcon;
         private SkinLabel label1;
 
+        public static class Const {
+            public const string 显示 = CommKeys.StatusBar;
+            public const string 显示练习 = CommKeys.StatusBar;
+        }
+
         public StatusBarUC() : base() {
             base.Constructor();
             InitializeComponent();
