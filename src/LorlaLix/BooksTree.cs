@@ -87,9 +87,7 @@ namespace LorlaLix
                 icon.Tag = g;
                 icon.MouseClick += Group_Toggle;
                 group.Controls.Add(icon);
-                DuiLabel name = newLabel(g, g.Name + " (" + list.Count + ")", 24, 0, width - 24, 30, 10.5F, Color.FromArgb(50, 50, 50));
-                name.MouseClick += Group_Click;
-                group.Controls.Add(name);
+                group.Controls.Add(newLabel(g.Name + " (" + list.Count + ")", 24, 0, width - 24, 30, 10.5F, Color.FromArgb(50, 50, 50)));
                 group.MouseClick += Group_Click;
                 Items.Add(group);
                 top += 30;
@@ -101,18 +99,16 @@ namespace LorlaLix
                     string sub = !string.IsNullOrEmpty(info.Label) ? info.Label : unread > 0 ? "未读: " + unread + " 章" : "最新: " + book.ChapterTitle;
                     DuiBaseControl row = newRow(book.MD, width, 44, top);
                     row.BackColor = book.MD == selectMd ? Color.FromArgb(216, 227, 243) : Color.Transparent;
-                    row.Controls.Add(newLabel(book.MD, book.Title, 24, 2, width - 48, 22, 10.5F, Color.FromArgb(30, 30, 30)));
-                    row.Controls.Add(newLabel(book.MD, sub, 24, 22, width - 48, 20, 9F, Color.FromArgb(75, 123, 156)));
+                    row.Controls.Add(newLabel(book.Title, 24, 2, width - 48, 22, 10.5F, Color.FromArgb(30, 30, 30)));
+                    row.Controls.Add(newLabel(sub, 24, 22, width - 48, 20, 9F, Color.FromArgb(75, 123, 156)));
                     DuiPictureBox down = new DuiPictureBox();
                     down.Image = Properties.Resources.Book_Down;
                     down.SizeMode = PictureBoxSizeMode.CenterImage;
                     down.Size = new Size(20, 44);
                     down.Location = new Point(width - 22, 0);
                     down.Visible = info.downing;
-                    down.Tag = book.MD;
                     row.Controls.Add(down);
                     row.MouseClick += Book_Click;
-                    for (int i = 0; i < row.Controls.Count; i++) row.Controls[i].MouseClick += Book_Click;
                     Items.Add(row);
                     top += 44;
                 }
@@ -140,7 +136,7 @@ namespace LorlaLix
             return row;
         }
 
-        private DuiLabel newLabel(object tag, string text, int x, int y, int width, int height, float size, Color color)
+        private DuiLabel newLabel(string text, int x, int y, int width, int height, float size, Color color)
         {
             DuiLabel label = new DuiLabel();
             label.Text = text;
@@ -149,7 +145,6 @@ namespace LorlaLix
             label.Font = new Font(Utils.FontFamilyName, size);
             label.ForeColor = color;
             label.TextAlign = ContentAlignment.MiddleLeft;
-            label.Tag = tag;
             return label;
         }
 

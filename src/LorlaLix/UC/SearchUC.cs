@@ -92,8 +92,6 @@ namespace LorlaLix.UC
                 item_btn_add.PressedImage = Properties.Resources.Btn_Blue_Press;
                 DuiLabel item_btn_add_title = newLabel(LocalManage.getByMd(book.MD) == null ? "加入书架" : "在书架中", 0, 0, 90, 25, 10, Color.White);
                 item_btn_add_title.TextAlign = ContentAlignment.MiddleCenter;
-                item_btn_add_title.Tag = book;
-                item_btn_add_title.MouseClick += Item_btn_add_MouseClick;
                 item_btn_add.Controls.Add(item_btn_add_title);
                 item_btn_add.MouseClick += Item_btn_add_MouseClick;
 
@@ -134,8 +132,7 @@ namespace LorlaLix.UC
                 return;
             }
             BookDownloader.threadPool.QueueWorkItem(new Amib.Threading.Action(() => BookDownloader.EnqueueBook(book.MD)));
-            DuiBaseControl button = sender is DuiButton ? (DuiBaseControl)sender : (DuiBaseControl)((DuiBaseControl)sender).Parent;
-            ((DuiLabel)button.Controls[0]).Text = "在书架中";
+            ((DuiLabel)((DuiButton)sender).Controls[0]).Text = "在书架中";
         }
 
         private void btnSearch_Click(object sender, EventArgs e)
