@@ -98,7 +98,8 @@ namespace LorlaLix.Tests
         {
             BookDownloads.BookDownloader.EnqueueBook(md);
             Until(() => LocalManage.getByMd(md) != null && LocalManage.getByMd(md).ChapterList.Count > 0 && LocalManage.getByMd(md).ChapterList.TrueForAll(c => c.DownTicks > 0));
-            Pump(300);
+            // The batch posts its summary about half a second after the last chapter.
+            Pump(1000);
             return LocalManage.getByMd(md);
         }
 
