@@ -15,7 +15,7 @@ namespace Mono.WebKit
 
         public Document(WebBrowser owner) { this.owner = owner; }
 
-        public string InvokeScript(string script) => WebBrowser.RunScript(script);
+        public string InvokeScript(string script) => owner.RunScript(script);
         public void Write(string text) { Html += text; }
         public string OuterHTML { get => Html; set => owner.LoadHtml(value ?? ""); }
         public string InnerHTML { get => Html; set => Html = value ?? ""; }

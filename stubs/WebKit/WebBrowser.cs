@@ -2,6 +2,9 @@
 // loads through Mono.WebBrowser.Manager when MONO_BROWSER_ENGINE=webkit. It keeps the page it is
 // given, reports each navigation loaded (so WebBrowser.Document is set and DocumentCompleted fires),
 // takes script calls and renders nothing. With LORLALIX_SCRIPT_LOG=1 each script call goes to stderr.
+// Keys: Mono's WinForms never listens to the engine's KeyDown/KeyUp for WebBrowser.PreviewKeyDown; the
+// message loop raises it on the control that has the keyboard focus. So this engine only has to give
+// the focus back to the browser when the page asks for it (see RunScript).
 using System;
 using System.Text;
 using System.Threading;
@@ -34,18 +37,36 @@ namespace Mono.WebKit
                 LoadCommited?.Invoke(this, new LoadCommitedEventArgs(url));
                 LoadFinished?.Invoke(this, new LoadFinishedEventArgs(url));
             };
-            if (SynchronizationContext.Current != null) { SynchronizationContext.Current.Post(load, null); }
-            else { load(null); }
+            Post(load);
         }
 
-        internal static string RunScript(string script)
+        static void Post(SendOrPostCallback action)
         {
+            if (SynchronizationContext.Current != null) { SynchronizationContext.Current.Post(action, null); }
+            else { action(null); }
+        }
+
+        internal string RunScript(string script)
+        {
+            // WinForms wraps a call as  eval ('name(args)');  the log shows name(args).
+            string call = script.Trim();
+            if (call.StartsWith("eval ('") && call.EndsWith("');")) { call = call.Substring(7, call.Length - 10); }
             if (Environment.GetEnvironmentVariable("LORLALIX_SCRIPT_LOG") == "1")
             {
-                // WinForms wraps a call as  eval ('name(args)');  the log shows name(args).
-                string call = script.Trim();
-                if (call.StartsWith("eval ('") && call.EndsWith("');")) { call = call.Substring(7, call.Length - 10); }
                 Console.Error.WriteLine("[script] " + call.Replace("\r", "\\r").Replace("\n", "\\n"));
+            }
+            // No script runs, but one effect is kept: a page function whose body calls focus() gives
+            // the browser the keyboard focus. A real engine reports that with its Focus event, which
+            // Mono's WebBrowserBase answers with Control.Focus(); key messages, and so PreviewKeyDown,
+            // then go to the WebBrowser again. It is posted so that it comes after the key being
+            // handled: Mono moves the focus away on an arrow key (dialog-key navigation) and when the
+            // reader is moved to or from full screen.
+            int paren = call.IndexOf('(');
+            int start = paren > 0 ? document.Html.IndexOf("function " + call.Substring(0, paren).Trim() + "(") : -1;
+            int end = start < 0 ? -1 : document.Html.IndexOf("\n}", start);
+            if (end > 0 && document.Html.Substring(start, end - start).Contains(".focus()"))
+            {
+                Post(_ => Focus?.Invoke(this, EventArgs.Empty));
             }
             return "";
         }
