@@ -1,0 +1,133 @@
+using System.Linq;
+using System.Windows.Forms;
+using LayeredSkin.Controls;
+using LayeredSkin.DirectUI;
+using Xunit;
+using YouData;
+using static LorlaLix.Tests.TestApp;
+
+namespace LorlaLix.Tests
+{
+    public class ShelfTests
+    {
+        const string Kept = "收藏";
+
+        /// <summary>Book1 (read up to chapter 5) in the default category and Book2 in 收藏, shown
+        /// by a main window started on that data.</summary>
+        static MainFrm Shelf()
+        {
+            NewData();
+            AddBook(Book1).lastReadOffSet = 5;
+            AddBook(Book2).TypeName = Kept;
+            LocalManage.BookTypes.Add(Kept);
+            LocalManage.SaveBooks();
+            LocalManage.loadCfg();
+            return NewMain();
+        }
+
+        static BooksTree Tree(MainFrm frm)
+        {
+            return Get<BooksTree>(Get<Control>(frm, "bookListUC1"), "c1piBookItemTreeList");
+        }
+
+        /// <summary>The first line of each row: "category (count)" or the book title.</summary>
+        static string[] Rows(LayeredListBox list)
+        {
+            return list.Items.Select(i => i.Controls.OfType<DuiLabel>().First(l => l.Visible).Text).ToArray();
+        }
+
+        static DuiBaseControl Group(MainFrm frm, string type)
+        {
+            return Tree(frm).Items.First(i => i.Tag is TagGroupInfo && ((TagGroupInfo)i.Tag).Name == type);
+        }
+
+        static LayeredListBox TypeBooks(MainFrm frm)
+        {
+            return Get<LayeredListBox>(Get<Control>(frm, "typeBooksUC1"), "__LayeredControl_PanelLeft");
+        }
+
+        static DuiButton Button(DuiBaseControl row, string name)
+        {
+            return row.Controls.OfType<DuiButton>().First(b => b.Name == name);
+        }
+
+        /// <summary>Waits until the chapter list shows this book, and returns its rows.</summary>
+        static Chapter[] OpenChapters(MainFrm frm, string md)
+        {
+            Control uc = Get<Control>(frm, "chapterListUC1");
+            LayeredListBox rows = Get<LayeredListBox>(uc, "listBox1");
+            Until(() => Get<string>(uc, "BookMd") == md && rows.Items.Count > 0 && rows.Items.All(i => LocalManage.getByMd(md).ChapterList.Contains((Chapter)i.Tag)));
+            Assert.True(uc.Visible);
+            return rows.Items.Select(i => (Chapter)i.Tag).ToArray();
+        }
+
+        [Fact]
+        public void ShelfListsBooksByCategoryAndOpensAClickedOne()
+        {
+            MainFrm frm = Shelf();
+            Assert.True(Get<Control>(frm, "bookListUC1").Visible);
+            Assert.False(Get<Control>(frm, "skinButton9").Visible);
+            Assert.Equal(new[] { LocalManage.DefaultType + " (1)", "青石巷的灯", Kept + " (1)", "星海拾贝" }, Rows(Tree(frm)));
+
+            Dui.Click(Tree(frm).Items.First(i => Book2.Equals(i.Tag)));
+            Assert.Equal(LocalManage.getByMd(Book2).ChapterList, OpenChapters(frm, Book2));
+        }
+
+        [Fact]
+        public void CategoryNameShowsItsBooksAndReadOpensOne()
+        {
+            MainFrm frm = Shelf();
+            Control view = Get<Control>(frm, "typeBooksUC1"), reader = Get<Control>(frm, "skinPanel1");
+            Dui.Click(Tree(frm).Items.First(i => Book2.Equals(i.Tag)));
+            OpenChapters(frm, Book2);
+
+            Dui.Click(Group(frm, LocalManage.DefaultType));
+            Assert.True(view.Visible);
+            Assert.False(reader.Visible);
+            Assert.Equal("1本", Get<Label>(Get<Control>(frm, "statusBarUC1"), "label1").Text);
+            DuiBaseControl row = TypeBooks(frm).Items.Single();
+            Assert.Equal(Book1, ((Book)row.Tag).MD);
+            Assert.Contains("未读: 7 章", row.Controls.OfType<DuiLabel>().Select(l => l.Text));
+
+            DuiButton read = Button(row, "break");
+            Assert.Equal("阅读", read.Controls.OfType<DuiLabel>().Single().Text);
+            Dui.Click(read);
+            OpenChapters(frm, Book1);
+            Assert.False(view.Visible);
+            Assert.True(reader.Visible);
+        }
+
+        [Fact]
+        public void ClosedCategoryHidesItsRows()
+        {
+            MainFrm frm = Shelf();
+            DuiBaseControl toggle = Group(frm, LocalManage.DefaultType).Controls.OfType<DuiPictureBox>().Single();
+            Dui.Click(toggle);
+            Assert.Equal(new[] { LocalManage.DefaultType + " (1)", Kept + " (1)", "星海拾贝" }, Rows(Tree(frm)));
+            Assert.False(Get<Control>(frm, "typeBooksUC1").Visible);
+
+            Dui.Click(Group(frm, LocalManage.DefaultType).Controls.OfType<DuiPictureBox>().Single());
+            Assert.Equal(new[] { LocalManage.DefaultType + " (1)", "青石巷的灯", Kept + " (1)", "星海拾贝" }, Rows(Tree(frm)));
+        }
+
+        [Fact]
+        public void DeletedBookLeavesTheShelfForGood()
+        {
+            MainFrm frm = Shelf();
+            Dui.Click(Group(frm, Kept));
+            Dui.Click(Button(TypeBooks(frm).Items.Single(), "del"));
+            string[] left = { LocalManage.DefaultType + " (1)", "青石巷的灯", Kept + " (0)" };
+            Assert.Equal(left, Rows(Tree(frm)));
+            Assert.Empty(TypeBooks(frm).Items);
+
+            LocalManage.loadCfg();
+            frm = NewMain();
+            Assert.Equal(left, Rows(Tree(frm)));
+
+            Dui.Click(Group(frm, LocalManage.DefaultType));
+            Dui.Click(Button(TypeBooks(frm).Items.Single(), "del"));
+            Assert.True(Get<Control>(frm, "skinButton9").Visible);
+            Assert.False(Get<Control>(frm, "bookListUC1").Visible);
+        }
+    }
+}
