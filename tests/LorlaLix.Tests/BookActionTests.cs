@@ -33,11 +33,6 @@ namespace LorlaLix.Tests
             return frm;
         }
 
-        static Label Status(MainFrm frm)
-        {
-            return Get<Label>(Get<Control>(frm, "statusBarUC1"), "label_title");
-        }
-
         static LayeredListBox ShelfTree(MainFrm frm)
         {
             return Get<LayeredListBox>(Get<Control>(frm, "bookListUC1"), "c1piBookItemTreeList");
@@ -51,11 +46,6 @@ namespace LorlaLix.Tests
         static List<DuiBaseControl> ChapterRows(MainFrm frm)
         {
             return Get<LayeredListBox>(Get<Control>(frm, "chapterListUC1"), "listBox1").Items.ToList();
-        }
-
-        static void Click(DuiBaseControl c)
-        {
-            c.OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
         }
 
         /// <summary>Opens a book from the shelf list, so that the chapter list shows it.</summary>

@@ -30,7 +30,7 @@ namespace LorlaLix.Tests
 
             frm.Refresh(UC.ReaderUC.Const.刷新, book.MD, book.ChapterList[0].CMD, false);
             Assert.Contains("refreshWebContent(\"" + book.ChapterList[0].Title + "\",\"" + book.ChapterList[0].LoadContent(book.MD) + "\",False)", page.ToString());
-            Assert.StartsWith("[正在阅读]" + book.Title + "::" + book.ChapterList[0].Title, Get<Label>(Get<Control>(frm, "statusBarUC1"), "label_title").Text);
+            Assert.StartsWith("[正在阅读]" + book.Title + "::" + book.ChapterList[0].Title, Status(frm).Text);
 
             Call(Get<Control>(frm, "readerUC1"), "gotopage", "r");
             Assert.Contains("refreshWebContent(\"" + book.ChapterList[1].Title + "\"", page.ToString());

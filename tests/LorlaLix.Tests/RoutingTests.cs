@@ -10,11 +10,6 @@ namespace LorlaLix.Tests
     /// <summary>Messages sent under the keys their senders use reach the control that handles them.</summary>
     public class RoutingTests
     {
-        static string Status(MainFrm frm)
-        {
-            return Get<Label>(Get<Control>(frm, "statusBarUC1"), "label_title").Text;
-        }
-
         [Fact]
         public void StatusKeysOfEverySenderReachTheStatusBar()
         {
@@ -23,7 +18,7 @@ namespace LorlaLix.Tests
             foreach (string key in new[] { "update_status", "book", "setStatusBarInfo", UC.StatusBarUC.Const.显示 })
             {
                 frm.Refresh(key, new StatusBarInfo(Status_type.update, key + " 消息"));
-                Assert.Equal(key + " 消息", Status(frm));
+                Assert.Equal(key + " 消息", Status(frm).Text);
             }
         }
 

@@ -13,27 +13,8 @@ using static LorlaLix.Tests.TestApp;
 
 namespace LorlaLix.Tests
 {
-    /// <summary>Clicks on DirectUI elements, raised on their list as the pointer would.</summary>
-    static class Dui
-    {
-        /// <summary>A left click at the element's centre, in its list's client coordinates.</summary>
-        public static void Click(DuiBaseControl element)
-        {
-            LayeredListBox list = element.Owner;
-            Point p = new Point(element.Size.Width / 2, element.Size.Height / 2 + list.ListTop);
-            for (DuiBaseControl c = element; c != null; c = c.Parent) p.Offset(c.Location);
-            Call(list, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
-            Pump(100);
-        }
-    }
-
     public class SearchTests
     {
-        static Label Status(MainFrm frm)
-        {
-            return Get<Label>(Get<Control>(frm, "statusBarUC1"), "label_title");
-        }
-
         static LayeredListBox Results(MainFrm frm)
         {
             return Get<LayeredListBox>(Get<Control>(frm, "searchUC1"), "listResult");
@@ -124,7 +105,7 @@ namespace LorlaLix.Tests
             DuiButton add = Results(frm).Items.First(i => ((Book)i.Tag).MD == Book1).Controls.OfType<DuiButton>().Single();
             Label status = Status(frm);
             status.Text = "";
-            Dui.Click(add);
+            Click(add);
             Until(() => status.Text.StartsWith(Lan.书架更新结束));
 
             Book book = LocalManage.getByMd(Book1);
@@ -139,7 +120,7 @@ namespace LorlaLix.Tests
 
             var shown = new List<string>();
             status.TextChanged += (s, e) => shown.Add(status.Text);
-            Dui.Click(add);
+            Click(add);
             Assert.True(shelf.Visible);
             Control chapters = Get<Control>(frm, "chapterListUC1");
             Assert.True(chapters.Visible);

@@ -69,7 +69,7 @@ namespace LorlaLix.Tests
             Assert.False(Get<Control>(frm, "skinButton9").Visible);
             Assert.Equal(new[] { LocalManage.DefaultType + " (1)", "青石巷的灯", Kept + " (1)", "星海拾贝" }, Rows(Tree(frm)));
 
-            Dui.Click(Tree(frm).Items.First(i => Book2.Equals(i.Tag)));
+            Click(Tree(frm).Items.First(i => Book2.Equals(i.Tag)));
             Assert.Equal(LocalManage.getByMd(Book2).ChapterList, OpenChapters(frm, Book2));
         }
 
@@ -78,10 +78,10 @@ namespace LorlaLix.Tests
         {
             MainFrm frm = Shelf();
             Control view = Get<Control>(frm, "typeBooksUC1"), reader = Get<Control>(frm, "skinPanel1");
-            Dui.Click(Tree(frm).Items.First(i => Book2.Equals(i.Tag)));
+            Click(Tree(frm).Items.First(i => Book2.Equals(i.Tag)));
             OpenChapters(frm, Book2);
 
-            Dui.Click(Group(frm, LocalManage.DefaultType));
+            Click(Group(frm, LocalManage.DefaultType));
             Assert.True(view.Visible);
             Assert.False(reader.Visible);
             Assert.Equal("1本", Get<Label>(Get<Control>(frm, "statusBarUC1"), "label1").Text);
@@ -91,7 +91,7 @@ namespace LorlaLix.Tests
 
             DuiButton read = Button(row, "break");
             Assert.Equal("阅读", read.Controls.OfType<DuiLabel>().Single().Text);
-            Dui.Click(read);
+            Click(read);
             OpenChapters(frm, Book1);
             Assert.False(view.Visible);
             Assert.True(reader.Visible);
@@ -102,11 +102,11 @@ namespace LorlaLix.Tests
         {
             MainFrm frm = Shelf();
             DuiBaseControl toggle = Group(frm, LocalManage.DefaultType).Controls.OfType<DuiPictureBox>().Single();
-            Dui.Click(toggle);
+            Click(toggle);
             Assert.Equal(new[] { LocalManage.DefaultType + " (1)", Kept + " (1)", "星海拾贝" }, Rows(Tree(frm)));
             Assert.False(Get<Control>(frm, "typeBooksUC1").Visible);
 
-            Dui.Click(Group(frm, LocalManage.DefaultType).Controls.OfType<DuiPictureBox>().Single());
+            Click(Group(frm, LocalManage.DefaultType).Controls.OfType<DuiPictureBox>().Single());
             Assert.Equal(new[] { LocalManage.DefaultType + " (1)", "青石巷的灯", Kept + " (1)", "星海拾贝" }, Rows(Tree(frm)));
         }
 
@@ -114,8 +114,8 @@ namespace LorlaLix.Tests
         public void DeletedBookLeavesTheShelfForGood()
         {
             MainFrm frm = Shelf();
-            Dui.Click(Group(frm, Kept));
-            Dui.Click(Button(TypeBooks(frm).Items.Single(), "del"));
+            Click(Group(frm, Kept));
+            Click(Button(TypeBooks(frm).Items.Single(), "del"));
             string[] left = { LocalManage.DefaultType + " (1)", "青石巷的灯", Kept + " (0)" };
             Assert.Equal(left, Rows(Tree(frm)));
             Assert.Empty(TypeBooks(frm).Items);
@@ -124,8 +124,8 @@ namespace LorlaLix.Tests
             frm = NewMain();
             Assert.Equal(left, Rows(Tree(frm)));
 
-            Dui.Click(Group(frm, LocalManage.DefaultType));
-            Dui.Click(Button(TypeBooks(frm).Items.Single(), "del"));
+            Click(Group(frm, LocalManage.DefaultType));
+            Click(Button(TypeBooks(frm).Items.Single(), "del"));
             Assert.True(Get<Control>(frm, "skinButton9").Visible);
             Assert.False(Get<Control>(frm, "bookListUC1").Visible);
         }

@@ -1,11 +1,14 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using LayeredSkin.Controls;
+using LayeredSkin.DirectUI;
 using Xunit;
 using YouData;
 
@@ -76,6 +79,22 @@ namespace LorlaLix.Tests
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
+        }
+
+        /// <summary>The status bar's message.</summary>
+        public static Label Status(MainFrm frm)
+        {
+            return Get<Label>(Get<Control>(frm, "statusBarUC1"), "label_title");
+        }
+
+        /// <summary>A left click at a DirectUI element's centre, raised on its list as the pointer would.</summary>
+        public static void Click(DuiBaseControl element)
+        {
+            LayeredListBox list = element.Owner;
+            Point p = new Point(element.Size.Width / 2, element.Size.Height / 2 + list.ListTop);
+            for (DuiBaseControl c = element; c != null; c = c.Parent) p.Offset(c.Location);
+            Call(list, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+            Pump(100);
         }
 
         public static T Get<T>(object o, string name)

@@ -27,7 +27,7 @@ namespace LorlaLix.Tests
         /// state is shared, so the next batch may only start after that.</summary>
         static string Batch(MainFrm frm, System.Action start)
         {
-            Label status = Get<Label>(Get<Control>(frm, "statusBarUC1"), "label_title");
+            Label status = Status(frm);
             status.Text = "";
             start();
             Until(() => status.Text.StartsWith(Lan.书架更新结束));
