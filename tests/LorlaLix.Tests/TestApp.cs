@@ -23,6 +23,8 @@ namespace LorlaLix.Tests
     static class TestApp
     {
         public static string SiteData;
+        // The runner runs without a separate AppDomain, so its base folder is the runner's, not this one.
+        static readonly string Dir = Path.GetDirectoryName(typeof(TestApp).Assembly.Location);
         static string siteUrl;
 
         /// <summary>A new empty data folder, loaded as the program does at start.</summary>
@@ -34,7 +36,7 @@ namespace LorlaLix.Tests
             Directory.CreateDirectory(LocalManage.Path_base);
             LocalManage.loadCfg();
             StartSite();
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "books.json"), SiteData, true);
+            File.Copy(Path.Combine(Dir, "books.json"), SiteData, true);
             OnlineGet.BaseUrl = siteUrl;
         }
 
@@ -46,8 +48,8 @@ namespace LorlaLix.Tests
             int port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             SiteData = Path.Combine(Path.GetTempPath(), "lorlalix-site-" + port + ".json");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "books.json"), SiteData, true);
-            MethodInfo main = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BookSite.exe")).EntryPoint;
+            File.Copy(Path.Combine(Dir, "books.json"), SiteData, true);
+            MethodInfo main = Assembly.LoadFrom(Path.Combine(Dir, "BookSite.exe")).EntryPoint;
             Thread t = new Thread(() => main.Invoke(null, new object[] { new[] { port.ToString(), SiteData } }));
             t.IsBackground = true;
             t.Start();
