@@ -10,8 +10,8 @@ using LayeredSkin.DirectUI;
 namespace LayeredSkin.Controls
 {
     /// <summary>
-    /// Items are laid out as a wrapping grid of ItemSize cells (Ulmul) or each at its own Location,
-    /// scrolled by ListTop (pixels, 0 or less). Mouse enter/leave/click go to the elements under the
+    /// Items are laid out as a wrapping grid of ItemSize cells (Ulmul) or as a list, each visible item
+    /// in the order of Items directly below the one before (its own X kept), scrolled by ListTop (pixels, 0 or less). Mouse enter/leave/click go to the elements under the
     /// pointer, each element being the sender of its own events.
     /// </summary>
     public class LayeredListBox : LayeredBaseControl
@@ -63,7 +63,7 @@ namespace LayeredSkin.Controls
             SetPressed(null);
         }
 
-        /// <summary>Places the items (grid when Ulmul), measures the content and keeps ListTop within it.</summary>
+        /// <summary>Places the items (grid when Ulmul, else stacked in order), measures the content and keeps ListTop within it.</summary>
         protected virtual void LayoutItems()
         {
             int cols = Math.Max(1, (ClientSize.Width - (ShowScrollBar ? ScrollBarWidth : 0)) / Math.Max(1, itemSize.Width));
@@ -72,6 +72,7 @@ namespace LayeredSkin.Controls
             {
                 if (!c.Visible) continue;
                 if (ulmul) c.Location = new Point(n % cols * itemSize.Width, n / cols * itemSize.Height);
+                else c.Location = new Point(c.Location.X, bottom);
                 n++;
                 bottom = Math.Max(bottom, c.Location.Y + c.Size.Height);
             }

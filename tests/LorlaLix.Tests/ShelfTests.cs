@@ -74,6 +74,24 @@ namespace LorlaLix.Tests
         }
 
         [Fact]
+        public void OrderButtonOnAShownListStacksItsRowsInTheNewOrder()
+        {
+            MainFrm frm = Shelf();
+            Click(Tree(frm).Items.First(i => Book2.Equals(i.Tag)));
+            Chapter[] shown = OpenChapters(frm, Book2);
+            Control uc = Get<Control>(frm, "chapterListUC1");
+            LayeredListBox rows = Get<LayeredListBox>(uc, "listBox1");
+            foreach (Chapter[] order in new[] { shown.Reverse().ToArray(), shown })
+            {
+                Call(uc, "orderBtn_Click", null, System.EventArgs.Empty);
+                Until(() => rows.Items[0].Tag == order[0]);
+                Pump(200);
+                Assert.Equal(order, rows.Items.OrderBy(i => i.Location.Y).Select(i => (Chapter)i.Tag));
+                Assert.Equal(Enumerable.Range(0, order.Length).Select(i => 40 * i), rows.Items.Select(i => i.Location.Y));
+            }
+        }
+
+        [Fact]
         public void CategoryNameShowsItsBooksAndReadOpensOne()
         {
             MainFrm frm = Shelf();
