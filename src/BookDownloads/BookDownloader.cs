@@ -113,6 +113,8 @@ namespace BookDownloads
             if (defaultWorkItemsGroup != null)
                 defaultWorkItemsGroup.Cancel(false);
         }
+        /// <summary>True while a book of the running batch is still pending.</summary>
+        internal static bool HasPendingBooks { get { return group1_Download_MDs.Count > 0; } }
         internal static void RemovePendingBook(string md)
         {
             // Lock on the pending set so the removal and the BeginCount decrement stay paired.

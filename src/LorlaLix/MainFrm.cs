@@ -116,7 +116,9 @@ namespace LorlaLix
             }
             if (key == "clear_percent")
             {
-                this.bookListUC1.refresh("stopDownBook", null);
+                // A batch's start can be posted after its first book's "download_ok", so only a
+                // batch with no book pending stops the animation.
+                if (!BookDownloads.BookDownloader.HasPendingBooks) this.bookListUC1.refresh("stopDownBook", null);
                 return;
             }
             if (key == "download_ok")
@@ -146,11 +148,12 @@ namespace LorlaLix
             }
             if (key == "readChange")
             {
-                // Reading progress moved by the reader: saved off the UI thread, shown in the list.
+                // Reading progress moved by the reader: saved off the UI thread, shown in the lists.
                 Book book = LocalManage.getByMd(data[0].ToString());
                 if (book == null) return;
                 BookDownloads.BookDownloader.threadPool.QueueWorkItem(new Amib.Threading.Action(() => { book.SaveChapterList(); LocalManage.SaveBooks(); }));
                 this.chapterListUC1.refresh(UC.ChapterListUC.Const.刷新, book.MD);
+                this.bookListUC1.refresh("LoadBookList", null);
                 return;
             }
             if (key == "setSkinNavPanel")
@@ -305,6 +308,8 @@ namespace LorlaLix
             else if (key == UC.ChapterListUC.Const.刷新 || key == Utils.EventRefreshMainBody)
             {
                 this.chapterListUC1.refresh(key, data);
+                // A read-progress change also moves the shelf row's unread count.
+                if (data != null && data.Length > 2 && Utils.EventDataRead_Change.Equals(data[2])) this.bookListUC1.refresh("LoadBookList", null);
                 return;
             }
             else if (key == UC.ReaderUC.Const.刷新)

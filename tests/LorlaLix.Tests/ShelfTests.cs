@@ -92,6 +92,21 @@ namespace LorlaLix.Tests
         }
 
         [Fact]
+        public void ReadingMovesTheShelfRowsUnreadCount()
+        {
+            MainFrm frm = Shelf();
+            Click(Tree(frm).Items.First(i => Book2.Equals(i.Tag)));
+            Chapter[] shown = OpenChapters(frm, Book2);
+            System.Func<string> unread = () => Tree(frm).Items.First(i => Book2.Equals(i.Tag)).Controls.OfType<DuiLabel>().ElementAt(1).Text;
+            Click(Get<LayeredListBox>(Get<Control>(frm, "chapterListUC1"), "listBox1").Items.First(i => i.Tag == shown[2]));
+            Until(() => unread() == "未读: " + (shown.Length - 3) + " 章");
+
+            LocalManage.getByMd(Book2).lastReadOffSet = 5;
+            frm.Refresh("readChange", Book2, "下一章");
+            Assert.Equal("未读: " + (shown.Length - 5) + " 章", unread());
+        }
+
+        [Fact]
         public void CategoryNameShowsItsBooksAndReadOpensOne()
         {
             MainFrm frm = Shelf();

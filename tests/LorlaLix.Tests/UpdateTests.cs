@@ -65,6 +65,25 @@ namespace LorlaLix.Tests
         }
 
         [Fact]
+        public void BatchStartPostedAfterItsFirstBookLeavesTheSyncButtonRunningUntilTheEnd()
+        {
+            NewData();
+            MainFrm frm = NewMain();
+            Batch(frm, () => AddBook(Book1));
+            CCWin.SkinControl.SkinAnimatorImg sync = Get<CCWin.SkinControl.SkinAnimatorImg>(Get<Control>(frm, "bookListUC1"), "skinAnimatorImg1");
+            bool running = false;
+            Batch(frm, () =>
+            {
+                BookDownloader.EnqueueAllBooks();
+                frm.Refresh("download_ok", Book1);
+                frm.Refresh("clear_percent", null);
+                running = sync.AnimatorStart;
+            });
+            Assert.True(running);
+            Until(() => !sync.AnimatorStart);
+        }
+
+        [Fact]
         public void ChapterListMergeAppendsNewChaptersAndJobsOnlyUndownloadedOnes()
         {
             NewData();
