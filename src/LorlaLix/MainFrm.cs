@@ -1012,11 +1012,12 @@ namespace LorlaLix
             {
                 this.skinTabControl2.SelectedTab = this.tabPage1;
                 // Adding a control to another parent takes it out of its current parent, which
-                // here is tabPage3. Both controls are re-added in the same order as in the initial
-                // layout. The last-added control is docked first, so chapterListUC1 takes the left
-                // strip and readerUC1 fills the rest. Changing this order changes the layout.
+                // here is tabPage3. The control at the back is docked first, so chapterListUC1 is
+                // sent to the back (re-adding it does that in .NET only, not under Mono): it takes
+                // the left strip and readerUC1 fills the rest. Changing this order changes the layout.
                 this.skinPanel1.Controls.Add(this.readerUC1);
                 this.skinPanel1.Controls.Add(this.chapterListUC1);
+                this.chapterListUC1.SendToBack();
                 this.readerUC1.Dock = DockStyle.Fill;
                 _isMax = false;
             }

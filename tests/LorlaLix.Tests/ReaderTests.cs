@@ -68,5 +68,20 @@ namespace LorlaLix.Tests
             Assert.Equal("已经是第一章了", Get<Label>(Get<Form>(frm, "_infoform"), "label").Text);
             Assert.Equal(book.ChapterList[0].CMD, Get<Control>(frm, "readerUC1").GetType().GetField("CMD").GetValue(Get<Control>(frm, "readerUC1")));
         }
+
+        [Fact]
+        public void LeavingFullScreenDocksTheChapterListBeforeTheReader()
+        {
+            NewData();
+            MainFrm frm = NewMain();
+            AddBook(Book1);
+            Control panel = Get<Control>(frm, "skinPanel1"), chapters = Get<Control>(frm, "chapterListUC1"), reader = Get<Control>(frm, "readerUC1");
+            frm.F11Control(true);
+            frm.F11Control(false);
+            Pump(100);
+            Assert.Same(panel, reader.Parent);
+            Assert.True(panel.Controls.GetChildIndex(chapters) > panel.Controls.GetChildIndex(reader));
+            Assert.Equal(chapters.Right, reader.Left);
+        }
     }
 }
