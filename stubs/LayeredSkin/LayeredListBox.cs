@@ -11,8 +11,9 @@ namespace LayeredSkin.Controls
 {
     /// <summary>
     /// Items are laid out as a wrapping grid of ItemSize cells (Ulmul) or as a list, each visible item
-    /// in the order of Items directly below the one before (its own X kept), scrolled by ListTop (pixels, 0 or less). Mouse enter/leave/click go to the elements under the
-    /// pointer, each element being the sender of its own events.
+    /// in the order of Items directly below the one before (its own X kept), scrolled by ListTop
+    /// (pixels, 0 or less). Mouse enter/leave/click go to the elements under the pointer, each
+    /// element being the sender of its own events.
     /// </summary>
     public class LayeredListBox : LayeredBaseControl
     {
