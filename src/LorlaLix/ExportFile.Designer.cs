@@ -217,7 +217,7 @@ namespace LorlaLix
 				}
 
                 System.Collections.Generic.List<YouData.Chapter> chs = new System.Collections.Generic.List<YouData.Chapter>();
-				if (boolNeedFilter)
+				if (!boolNeedFilter)
 				{
                     chs = this.book.ChapterList.FindAll(a => (a.IsDel == false));
 				}
@@ -257,7 +257,7 @@ namespace LorlaLix
 				string bookPath = txtPath.Text;
 				string bookMd = book.MD;
 				System.Collections.Generic.List<YouData.Chapter> chs = new System.Collections.Generic.List<YouData.Chapter>();
-				if (boolNeedFilter)
+				if (!boolNeedFilter)
 				{
 					chs = this.book.ChapterList.FindAll(a => (a.IsDel == false));
 				}
@@ -338,6 +338,7 @@ namespace LorlaLix
 				YouData.LocalManage.Cfg.PathTxt = exportPath;
 				YouData.LocalManage.saveCfg();
 			}
+			fb.Dispose();
 
 		}
 

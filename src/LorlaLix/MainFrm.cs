@@ -945,10 +945,9 @@ namespace LorlaLix
             this._infoform.Show();
             if (autoHide)
             {
-                // This Sleep blocks the calling thread, normally the UI thread, for half a second
-                // before the message is hidden.
-                Thread.Sleep(500);
-                this.hideLoadTxt();
+                // The message is hidden half a second later on this (UI) thread, which is not
+                // blocked meanwhile, so the message is painted and seen.
+                System.Threading.Tasks.Task.Delay(500).ContinueWith(t => this.hideLoadTxt(), System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
             }
         }
 
@@ -1053,6 +1052,7 @@ namespace LorlaLix
         {
             About frmAbout = new About();
             frmAbout.ShowDialog();
+            frmAbout.Dispose();
         }
 
         /// <summary>
@@ -1060,11 +1060,16 @@ namespace LorlaLix
         /// </summary>
         private void OpenRunFolder()
         {
-            // When the local file is missing, the web address is passed to explorer instead.
+            // When the local file is missing, the web address is passed to explorer instead;
+            // otherwise explorer opens the file's folder with the file selected.
             string listDir = YouData.LocalManage.Path_base + "_LorlaLix.exe";
             if (!System.IO.File.Exists(listDir))
             {
                 listDir = "https://www.book-reader.example/_LorlaLix.exe";
+            }
+            else
+            {
+                listDir = "/select,\"" + listDir + "\"";
             }
             System.Diagnostics.Process.Start("explorer.exe", listDir);//定位到当前版本文件夹
         }
@@ -1134,10 +1139,10 @@ namespace LorlaLix
                 // Enabled is set before Interval. A running timer picks up the new Interval as
                 // soon as it is assigned.
                 this.timer1.Enabled = true;
-                // Times is in minutes and is converted to milliseconds, so 30 gives 30 * 60 * 1000
-                // = 1,800,000 ms. A Windows Forms Timer needs a positive Interval, so Times must
+                // Times is in seconds and is converted to milliseconds, so 30 gives 30 * 1000
+                // = 30,000 ms. A Windows Forms Timer needs a positive Interval, so Times must
                 // be at least 1.
-                this.timer1.Interval = YouData.LocalManage.Cfg.Times * 60 * 1000;
+                this.timer1.Interval = YouData.LocalManage.Cfg.Times * 1000;
             }
             else
             {

@@ -120,12 +120,12 @@ namespace LorlaLix
         {
             ArrayList kv = new ArrayList();
             kv.Add(new NameValues.NameValuePair("30秒", 30));
-            kv.Add(new NameValues.NameValuePair("2分钟", 60));
-            kv.Add(new NameValues.NameValuePair("5分钟", 120));
-            kv.Add(new NameValues.NameValuePair("10分钟", 180));
-            kv.Add(new NameValues.NameValuePair("15分钟", 240));
-            kv.Add(new NameValues.NameValuePair("20分钟", 300));
-            kv.Add(new NameValues.NameValuePair("30分钟", 360));
+            kv.Add(new NameValues.NameValuePair("2分钟", 120));
+            kv.Add(new NameValues.NameValuePair("5分钟", 300));
+            kv.Add(new NameValues.NameValuePair("10分钟", 600));
+            kv.Add(new NameValues.NameValuePair("15分钟", 900));
+            kv.Add(new NameValues.NameValuePair("20分钟", 1200));
+            kv.Add(new NameValues.NameValuePair("30分钟", 1800));
             cmbInterval.DataSource = kv;
             cmbInterval.DisplayMember = "Name";
             cmbInterval.ValueMember = "Value";

@@ -186,7 +186,7 @@ namespace LorlaLix.Tests
                     shown = dlg;
                     Get<RadioButton>(dlg, CodeRadios[code]).PerformClick();
                     Get<RadioButton>(dlg, oneFile ? "rdoAllInOne" : "rdoByChapter").PerformClick();
-                    Get<RadioButton>(dlg, all ? "rdoFiltered" : "rdoUnfiltered").PerformClick();
+                    Get<RadioButton>(dlg, all ? "rdoUnfiltered" : "rdoFiltered").PerformClick();
                     dlg.btn_OK.PerformClick();
                     return false;
                 }
@@ -250,12 +250,12 @@ namespace LorlaLix.Tests
             }
 
             LocalManage.loadCfg();
-            Assert.Equal(new[] { code, oneFile ? 1 : 2, all ? 1 : 2 }, new[] { LocalManage.Cfg.CodeTxt, LocalManage.Cfg.AllInOneTxt, LocalManage.Cfg.FilterTxt });
+            Assert.Equal(new[] { code, oneFile ? 1 : 2, all ? 2 : 1 }, new[] { LocalManage.Cfg.CodeTxt, LocalManage.Cfg.AllInOneTxt, LocalManage.Cfg.FilterTxt });
             using (ExportFile again = new ExportFile())
             {
                 Assert.True(Get<RadioButton>(again, CodeRadios[code]).Checked);
                 Assert.True(Get<RadioButton>(again, oneFile ? "rdoAllInOne" : "rdoByChapter").Checked);
-                Assert.True(Get<RadioButton>(again, all ? "rdoFiltered" : "rdoUnfiltered").Checked);
+                Assert.True(Get<RadioButton>(again, all ? "rdoUnfiltered" : "rdoFiltered").Checked);
             }
         }
     }

@@ -103,7 +103,7 @@ namespace LorlaLix.Tests
             Setting dlg = new Setting();
             Assert.True(Get<RadioButton>(dlg, "rdoHide").Checked);
             Get<CheckBox>(dlg, "cbh设置").Checked = true;
-            Get<ComboBox>(dlg, "cmbInterval").SelectedValue = 180;
+            Get<ComboBox>(dlg, "cmbInterval").SelectedIndex = 3;
             Get<RadioButton>(dlg, "rdoClose").Checked = true;
             Call(dlg, "btn_OK_Click", dlg.btn_OK, EventArgs.Empty);
             dlg.Dispose();
@@ -111,13 +111,13 @@ namespace LorlaLix.Tests
             LocalManage.loadCfg();
             Setting again = new Setting();
             Assert.True(Get<CheckBox>(again, "cbh设置").Checked);
-            Assert.Equal(180, Get<ComboBox>(again, "cmbInterval").SelectedValue);
+            Assert.Equal("10分钟", Get<ComboBox>(again, "cmbInterval").Text);
             Assert.True(Get<RadioButton>(again, "rdoClose").Checked);
             Assert.False(Get<RadioButton>(again, "rdoHide").Checked);
             again.Dispose();
             Timer timer = Get<Timer>(NewMain(), "timer1");
             Assert.True(timer.Enabled);
-            Assert.Equal(180 * 60000, timer.Interval);
+            Assert.Equal(10 * 60000, timer.Interval);
         }
     }
 }

@@ -58,6 +58,8 @@ namespace LorlaLix.Tests
             chapters.Items.Clear();
             frm.Refresh("show_infolist_byMD", book.MD, "false", "false");
             Until(() => chapters.Items.Count == book.ChapterList.Count);
+            // A book change reported before the category view was ever shown.
+            frm.Refresh("setSkinNavPanel", book.MD, "setAlertButtonView", "isCleanDownload");
         }
 
         [Fact]

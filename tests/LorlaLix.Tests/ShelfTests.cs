@@ -92,6 +92,24 @@ namespace LorlaLix.Tests
         }
 
         [Fact]
+        public void ChapterListMenuFiltersAndMarksTheRowsReadUpToTheProgress()
+        {
+            MainFrm frm = Shelf();
+            LocalManage.getByMd(Book1).ChapterList[4].ReadTicks = 1;
+            Click(Tree(frm).Items.First(i => Book1.Equals(i.Tag)));
+            Control uc = Get<Control>(frm, "chapterListUC1");
+            LayeredListBox rows = Get<LayeredListBox>(uc, "listBox1");
+            // 从最后一章开始 (the default), 全部, 按进度查看: rows from chapter 5 on, all 12, up to 5.
+            foreach (var pick in new[] { new { Menu = "", First = 5, Last = 12 }, new { Menu = "allMenuItem_Click", First = 1, Last = 12 }, new { Menu = "progressMenuItem_Click", First = 1, Last = 5 } })
+            {
+                if (pick.Menu != "") Call(uc, pick.Menu, null, System.EventArgs.Empty);
+                Until(() => rows.Items.Count == pick.Last - pick.First + 1 && ((Chapter)rows.Items[0].Tag).Offset == pick.First);
+                Assert.Equal(rows.Items.Select(i => ((Chapter)i.Tag).Offset <= 5 ? "已阅读" : "未阅读"),
+                    rows.Items.Select(i => i.Controls.OfType<DuiLabel>().First(l => l.Text.EndsWith("阅读")).Text));
+            }
+        }
+
+        [Fact]
         public void ReadingMovesTheShelfRowsUnreadCount()
         {
             MainFrm frm = Shelf();

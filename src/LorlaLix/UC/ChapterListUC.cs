@@ -35,6 +35,10 @@ namespace LorlaLix.UC
         private int index = 0;//正反序
         private int selectIndex = 1;//按进度查看
         private IAsyncResult nowDelegate;
+        // Shared by every row, so a rebuild makes no new fonts.
+        private static readonly Font readTitleFont = new Font("宋体", 10.2F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+        private static readonly Font unreadTitleFont = new Font("宋体", 9.5F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+        private static readonly Font labelFont = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
 
         public override void refresh(string key, params object[] data)
         {
@@ -145,11 +149,11 @@ namespace LorlaLix.UC
                             _ticks = _t.ReadTicks;
                             _lastObj = _t;
                         }
-                        // Case 0 shows every non-deleted chapter. Case 1 shows chapters at or
-                        // after the progress offset. Case 2 shows chapters at or before it.
+                        // Case 2 shows every non-deleted chapter. Case 1 shows chapters at or
+                        // after the progress offset. Case 0 shows chapters at or before it.
                         switch (selectIndex)
                         {
-                            case 0:
+                            case 2:
                                 _bl.Add(_t.CMD);
                                 _l.Add(_t);//只有能确定这个居然有效，才加入；
                                 break;
@@ -160,7 +164,7 @@ namespace LorlaLix.UC
                                     _l.Add(_t);//只有能确定这个居然有效，才加入；
                                 }
                                 break;
-                            case 2:
+                            case 0:
                                 if (_t.Offset <= offset)
                                 {
                                     _bl.Add(_t.CMD);
@@ -310,7 +314,7 @@ namespace LorlaLix.UC
                             _labDown.Text = _cDP;
                             _labDown.Location = new Point(3, 25);
                             _labDown.ForeColor = Color.FromArgb(180, 180, 180);
-                            _labDown.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+                            _labDown.Font = labelFont;
                             _labDown.TextAlign = ContentAlignment.MiddleRight;
                             _labDown.TextRenderMode = System.Drawing.Text.TextRenderingHint.AntiAlias;
 
@@ -372,13 +376,12 @@ namespace LorlaLix.UC
                             _cur.Borders.TopColor = Color.FromArgb(225, 230, 233);
                             _cur.Borders.TopWidth = 1;
                         }
-                        // A row is styled as read only when its Offset is greater than the current
-                        // offset and it is not the first row. Row 0 always gets the unread style.
-                        if (_t.Offset > offset&&i!=0)
+                        // A row is styled as read when its Offset is at or before the current offset.
+                        if (_t.Offset <= offset)
                         {
                             _labTitle.ForeColor = Color.FromArgb(68, 108, 203);
-                            _labTitle.Font = new Font("宋体", 10.2F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
-                            _labRead.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+                            _labTitle.Font = readTitleFont;
+                            _labRead.Font = labelFont;
                             _labRead.ForeColor = Color.FromArgb(100, 100, 100);
                             _labRead.Text = "已阅读";
                             _piceStatus.BackgroundImage = _yd;
@@ -386,8 +389,8 @@ namespace LorlaLix.UC
                         else
                         {
                             _labTitle.ForeColor = Color.FromArgb(180, 180, 180);
-                            _labTitle.Font = new Font("宋体", 9.5F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
-                            _labRead.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+                            _labTitle.Font = unreadTitleFont;
+                            _labRead.Font = labelFont;
                             _labRead.ForeColor = Color.FromArgb(150, 150, 150);
                             _labRead.Text = "未阅读";
                             _piceStatus.BackgroundImage = _nr;

@@ -84,16 +84,16 @@ namespace LorlaLix.UC
             tt.SetToolTip(btnFull, "正常模式");
             int key = 0; 
             // A bad Theme string makes Int32.Parse throw. The finally block only clamps the key,
-            // so the exception still leaves init. A parsed value above 6 becomes 5, and a value
+            // so the exception still leaves init. A parsed value above 5 becomes 5, and a value
             // below 0 becomes 0.
             try { key = Int32.Parse(LocalManage.Cfg.Theme); }
             finally {
-                if (key > 6) { key = 5; }
+                if (key > 5) { key = 5; }
                 if (key < 0) { key = 0; }
             }
             
             //背景
-            if (LocalManage.Cfg.Theme.Length == 6)
+            if (ColorArray[key].Length == 6)
             {
                 int r = Convert.ToInt32(ColorArray[key].Substring(0, 2), 16);
                 int g = Convert.ToInt32(ColorArray[key].Substring(2, 2), 16);
@@ -610,7 +610,7 @@ namespace LorlaLix.UC
         /// </summary>
         private void btnSetColorList_Click(object send, EventArgs e)
         {
-            this.ColorList.Show(this.btnFull, new Point(this.btnFull.Size.Width - 160, -10));
+            this.ColorList.Show(this.btnFullUCU, new Point(this.btnFullUCU.Size.Width - 160, -10));
         }
 
         private void btnYesilUCU_Click(object send, EventArgs e)

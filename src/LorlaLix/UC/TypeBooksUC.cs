@@ -13,7 +13,7 @@ namespace LorlaLix.UC
         /// list holds every book of the type from LocalManage. mlist is the filtered subset that
         /// the rows and isInBooks use.
         /// </summary>
-        private List<Book> list, mlist;
+        private List<Book> list, mlist = new List<Book>();
         /// <summary>
         /// 0 is all books, 1 is unfinished, 2 is finished, matching the cases in filterBooks. The
         /// value is kept when the type changes.
