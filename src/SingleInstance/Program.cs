@@ -87,7 +87,7 @@ namespace SingleInstance
 			System.Diagnostics.Process[] processesByName = System.Diagnostics.Process.GetProcessesByName(currentProcess.ProcessName);
 			foreach (System.Diagnostics.Process process in processesByName)
 			{
-				if (process.Id != currentProcess.Id && Assembly.GetExecutingAssembly().Location.Replace(StringLookup.tSxjC1GFU1(4476), StringLookup.tSxjC1GFU1(4482)) == currentProcess.MainModule.FileName)
+				if (process.Id != currentProcess.Id && Assembly.GetExecutingAssembly().Location.Replace(StringLookup.tSxjC1GFU1(4476), StringLookup.tSxjC1GFU1(4482)) == process.MainModule.FileName)
 				{
 					return process;
 				}
