@@ -67,6 +67,8 @@ namespace BookDownloads
         private static Int32 mdPage = 0;
         private static Int32 resultTotal = 0;
         private static string searchKeyWords = "";
+        private static readonly object searchLock = new object();
+        private static string searchGroupKeyWords = "";//keyword of the pages last queued on searchWorkItemsGroup
 		private static Int32 maxPage = 5;
         //并发请求数
         private static Int32 updateMaxThreads = 4;
@@ -338,9 +340,9 @@ namespace BookDownloads
 			group1_Download_MDs.Clear();//已经下载列表清空
 			TimeSpan ts = group1_Stopwatch.Elapsed;//计时器的时间赋值到ts
 			group1_Stopwatch = new Stopwatch();
-			Monitor.Exit(group1_Download_MDs);
 			Interlocked.Exchange(ref group2_TotalCount, 0);
 			Interlocked.Exchange(ref group1_BeginCount, 0);
+			Monitor.Exit(group1_Download_MDs);
 			// Fewer processed books than begun means pending items were removed or cancelled.
 			bool k1 = mdsCount < totalCount;//是否要取消
 			string message = Lan.书架更新结束;
@@ -637,7 +639,7 @@ namespace BookDownloads
             // is cleared when a search ends.
             if (!string.IsNullOrEmpty(keysWord) && searchKeyWords != keysWord)
 			{
-				lock(searchKeyWords)
+				lock(searchLock)
                     searchKeyWords = keysWord;
                 if(MainForm!=null)
                 {
@@ -645,7 +647,7 @@ namespace BookDownloads
 				}
 				// Page 1 is fetched on the calling thread to learn the page count. The count is
 				// capped at maxPage, which is 5.
-				YouData.searchResult first=Search_OneObject(1);
+				YouData.searchResult first=Search_OneObject(keysWord,1);
 				if (first!=null)
 				{
 					int maxPages=maxPage;
@@ -659,11 +661,12 @@ namespace BookDownloads
 					//更新剩余页面
 					if (maxPages>1)
 					{	
+						searchGroupKeyWords = keysWord;
 						for(int i=2;i<=maxPages;i++)
 						{
 							// Pages 2 to maxPages are queued. With one concurrent request they are
 							// fetched one after another.
-							searchWorkItemsGroup.QueueWorkItem<int,YouData.searchResult>(Search_OneObject,i);
+							searchWorkItemsGroup.QueueWorkItem<string,int,YouData.searchResult>(Search_OneObject,keysWord,i);
 						}
 						searchWorkItemsGroup.Start();
 					}
@@ -675,7 +678,7 @@ namespace BookDownloads
 					    group_Search_PostGroup(null);
 					}
 				}
-				else
+				else if (keysWord == searchKeyWords)
 				{
 			    //3.3清理搜索数据 
 				    group_Search_PostGroup(null);
@@ -688,10 +691,11 @@ namespace BookDownloads
 				searchWorkItemsGroup.Cancel(true);	
 		}
 		//搜索任务拆分任务-增加任务
-		private static YouData.searchResult Search_OneObject(int nPags)
+		private static YouData.searchResult Search_OneObject(string keysWord, int nPags)
 		{
-			YouData.searchResult sr = YouData.OnlineGet.searchByKeyWords(searchKeyWords,nPags,10);
-			return sr;
+			YouData.searchResult sr = YouData.OnlineGet.searchByKeyWords(keysWord,nPags,10);
+			// A page of a search that a newer search has replaced is dropped.
+			return keysWord == searchKeyWords ? sr : null;
 		}
 		//搜索任务分发
 		private static void Search_PostExecute(IWorkItemResult wir)
@@ -723,6 +727,8 @@ namespace BookDownloads
 		//1.清除进度条
 		private static void group_Search_PostGroup(IWorkItemsGroup iwig)
 		{
+			// The pages that just ended belong to this keyword; StartSearch's own calls pass null.
+			string ending = iwig == null ? searchKeyWords : searchGroupKeyWords;
 			search_IdleEvent.WaitOne(1000,false);
 			int totalPage=0;
 			int MdPage=0;
@@ -730,8 +736,10 @@ namespace BookDownloads
 			string searchMessage="";
 			// All search state is snapshotted and then reset, so a later StartSearch with the same
 			// keyword is accepted.
-			lock(searchKeyWords)
+			lock(searchLock)
 			{
+				// A newer search has started since: its state is left to it.
+				if (ending != searchKeyWords) return;
                 searchMessage = searchKeyWords;
 				totalPage = BookDownloader.totalPage;
 				MdPage = mdPage;

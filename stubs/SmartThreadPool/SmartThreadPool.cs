@@ -29,7 +29,7 @@ namespace Amib.Threading
         void Cancel(bool abortExecution);
         void WaitForIdle();
         IWorkItemResult QueueWorkItem(WorkItemCallback callback, object state);
-        IWorkItemResult QueueWorkItem<T, TResult>(System.Func<T, TResult> func, T arg);
+        IWorkItemResult QueueWorkItem<T1, T2, TResult>(System.Func<T1, T2, TResult> func, T1 arg1, T2 arg2);
         IWorkItemResult QueueWorkItem<T1, T2, T3, TResult>(Func<T1, T2, T3, TResult> func, T1 arg1, T2 arg2, T3 arg3);
         IWorkItemResult QueueWorkItem<T1, T2, T3, T4, TResult>(Func<T1, T2, T3, T4, TResult> func, T1 arg1, T2 arg2, T3 arg3, T4 arg4);
     }
@@ -101,9 +101,9 @@ namespace Amib.Threading
             return wi;
         }
 
-        public IWorkItemResult QueueWorkItem<T, TResult>(System.Func<T, TResult> func, T arg)
+        public IWorkItemResult QueueWorkItem<T1, T2, TResult>(System.Func<T1, T2, TResult> func, T1 arg1, T2 arg2)
         {
-            return QueueWorkItem(s => func(arg), null);
+            return QueueWorkItem(s => func(arg1, arg2), null);
         }
 
         public IWorkItemResult QueueWorkItem<T1, T2, T3, TResult>(Func<T1, T2, T3, TResult> func, T1 arg1, T2 arg2, T3 arg3)

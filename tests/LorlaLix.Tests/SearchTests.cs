@@ -95,6 +95,17 @@ namespace LorlaLix.Tests
         }
 
         [Fact]
+        public void ASearchStartedDuringAnotherListsOnlyItsOwnMatches()
+        {
+            MainFrm frm = SearchTab();
+            MoreBooksBy("林晚舟", 52);
+            Press(frm, "林晚舟");
+            Assert.Equal(Closing("周行远", 1), Search(frm, "周行远"));
+            Pump(1500);
+            Assert.Equal(new[] { "星海拾贝" }, Titles(frm));
+        }
+
+        [Fact]
         public void AddJoinsTheShelfAndAgainShowsItThere()
         {
             NewData();
