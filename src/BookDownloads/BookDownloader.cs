@@ -655,6 +655,7 @@ namespace BookDownloads
 						maxPages=first.PageCount;
 					Interlocked.Exchange(ref totalPage,maxPages);
 					Interlocked.Exchange(ref mdPage,0);
+					Interlocked.Exchange(ref resultTotal,0);
 					//更新第一页结果
 					if (maxPages>0)
 						Search_AddPage(first);

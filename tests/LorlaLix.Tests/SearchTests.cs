@@ -99,10 +99,23 @@ namespace LorlaLix.Tests
         {
             MainFrm frm = SearchTab();
             MoreBooksBy("林晚舟", 52);
-            Press(frm, "林晚舟");
-            Assert.Equal(Closing("周行远", 1), Search(frm, "周行远"));
-            Pump(1500);
-            Assert.Equal(new[] { "星海拾贝" }, Titles(frm));
+            foreach (bool slow in new[] { false, true })
+            {
+                if (slow)
+                {
+                    // A large data file makes each answer slow.
+                    JArray site = JArray.Parse(File.ReadAllText(SiteData, Encoding.UTF8));
+                    site.Add(new JObject { ["MD"] = "filler", ["Title"] = "", ["Author"] = "", ["Chapters"] = new JArray { new JObject { ["CMD"] = "f", ["Text"] = new string('字', 5000000) } } });
+                    File.WriteAllText(SiteData, site.ToString(), Encoding.UTF8);
+                }
+                // The second search starts while the first fetches its first page, or (slow) once
+                // that page is shown and the later ones are queued.
+                Press(frm, "林晚舟");
+                if (slow) Until(() => Titles(frm).Length > 0);
+                Assert.Equal(Closing("周行远", 1), Search(frm, "周行远"));
+                Pump(1500);
+                Assert.Equal(new[] { "星海拾贝" }, Titles(frm));
+            }
         }
 
         [Fact]
